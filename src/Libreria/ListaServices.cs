@@ -62,11 +62,7 @@ namespace Libreria.Services
         {
             lock (personas)
             {
-                var alumno = Buscar<Alumno>(id);
-                ValidarDni(dni, id);
-                alumno.dni = dni;
-                alumno.apellido = apellido;
-                alumno.nombre = nombre;
+                var alumno = Modificar<Alumno>(id, dni, apellido, nombre);
                 alumno.cursoLetra = cursoLetra;
                 alumno.cursoNumero = cursoNumero;
             }
@@ -79,14 +75,23 @@ namespace Libreria.Services
         {
             lock (personas)
             {
-                var docente = Buscar<Docente>(id);
-                ValidarDni(dni, id);
-                docente.dni = dni;
-                docente.apellido = apellido;
-                docente.nombre = nombre;
+                var docente = Modificar<Docente>(id, dni, apellido, nombre);
                 docente.materia = materia;
                 docente.año = año;
             }
+        }
+
+        /// <summary>
+        /// Busca la entrada de tipo T con ese id, valida los nuevos valores contra las demas y le asigna los datos comunes.
+        /// </summary>
+        private T Modificar<T>(long id, long dni, string apellido, string nombre) where T : Persona
+        {
+            var entrada = Buscar<T>(id);
+            ValidarDni(dni, id);
+            entrada.dni = dni;
+            entrada.apellido = apellido;
+            entrada.nombre = nombre;
+            return entrada;
         }
 
         private T Buscar<T>(long id) where T : Persona

@@ -62,11 +62,7 @@ namespace Libreria.Services
         {
             lock (vehiculos)
             {
-                var auto = Buscar<Auto>(id);
-                ValidarUnico(fabricante, modelo, añoLanzamiento, id);
-                auto.fabricante = fabricante;
-                auto.modelo = modelo;
-                auto.añoLanzamiento = añoLanzamiento;
+                var auto = Modificar<Auto>(id, fabricante, modelo, añoLanzamiento);
                 auto.cantidadPuertas = cantidadPuertas;
             }
         }
@@ -78,13 +74,22 @@ namespace Libreria.Services
         {
             lock (vehiculos)
             {
-                var camioneta = Buscar<Camioneta>(id);
-                ValidarUnico(fabricante, modelo, añoLanzamiento, id);
-                camioneta.fabricante = fabricante;
-                camioneta.modelo = modelo;
-                camioneta.añoLanzamiento = añoLanzamiento;
+                var camioneta = Modificar<Camioneta>(id, fabricante, modelo, añoLanzamiento);
                 camioneta.transmision4x4 = transmision4x4;
             }
+        }
+
+        /// <summary>
+        /// Busca la entrada de tipo T con ese id, valida los nuevos valores contra las demas y le asigna los datos comunes.
+        /// </summary>
+        private T Modificar<T>(long id, string fabricante, string modelo, long añoLanzamiento) where T : Vehiculo
+        {
+            var entrada = Buscar<T>(id);
+            ValidarUnico(fabricante, modelo, añoLanzamiento, id);
+            entrada.fabricante = fabricante;
+            entrada.modelo = modelo;
+            entrada.añoLanzamiento = añoLanzamiento;
+            return entrada;
         }
 
         private T Buscar<T>(long id) where T : Vehiculo
